@@ -1,0 +1,34 @@
+using DORTELOR.CertificateProfiles.Definitions.Common;
+using DORTELOR.CertificateProfiles.Definitions.Common.Bases;
+using DORTELOR.CertificateProfiles.Definitions.QC.PE;
+using DORTELOR.CertificateProfiles.Definitions.X509Names;
+
+namespace DORTELOR.CertificateProfiles.Definitions.QC.Q_PE
+{
+    /// <summary>
+    /// A Czech personal profile with the organisation entries appended after the personal ones.
+    /// </summary>
+    public class Q_PE_CZ_WithOrganization : Q_PE_CZ
+    {
+        /// <summary>
+        /// With no address, the address-less path of the base is used.
+        /// </summary>
+        public Q_PE_CZ_WithOrganization(Person person, Organization organization) : this(person, organization, null){}
+
+        public Q_PE_CZ_WithOrganization(Person person, Organization organization, Address address) : base(person, address) =>
+            Organization = organization;
+
+        public Organization Organization { get; init; }
+
+        /// <summary>
+        /// The organisation entries always follow the base entries. Organization must not be null
+        /// here.
+        /// </summary>
+        public override X509NameCollection ToX509NameCollection()
+        {
+            var names = base.ToX509NameCollection();
+            names.AddRange(Organization.ToX509NameCollection());
+            return names;
+        }
+    }
+}
