@@ -55,7 +55,6 @@ public class MinidriverUtilsTests
             assembly.SetCustomAttribute(new CustomAttributeBuilder(
                 typeof(AssemblyInformationalVersionAttribute).GetConstructor(new[] { typeof(string) })!, new object[] { "0.0.18" }));
             assembly.DefineDynamicModule("Minidriver");
-            File.Delete(path);
             assembly.Save(path);
             Assert.True(MinidriverUtils.IsMinidriverInstalled());
         }
