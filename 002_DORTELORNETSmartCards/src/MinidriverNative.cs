@@ -127,9 +127,10 @@ internal class MinidriverNative
             result = Minidriver_x86.DORTELORSecureStoreMinidriver_GetCardContext(readerName, cardDataBuffer);
         }
         // Any nonzero driver status is treated as failure, and the code is carried in the
-        // exception message.
+        // exception message. The buffer never reaches the caller then, so it is freed here.
         if (result != 0)
         {
+            Marshal.FreeHGlobal(cardDataBuffer);
             throw new Exception($"GetCardContext failed with error code {result}");
         }
         return cardDataBuffer;
