@@ -130,14 +130,12 @@ public class Person
         if (!string.IsNullOrWhiteSpace(Initials))
         {
             // Built directly as a UTF8String attribute because Initials is a plain string.
-            var initials = new X509Name("2.5.4.43", Initials, DataType.UTF8STRING);
-            collection.Add(initials);
+            collection.Add(new X509Name(Oid.INITIALS, Initials, DataType.UTF8STRING));
         }
 
         if (!string.IsNullOrWhiteSpace(GenerationSpecs))
         {
-            var gen = new X509Name("2.5.4.44", GenerationSpecs, DataType.UTF8STRING);
-            collection.Add(gen);
+            collection.Add(new X509Name(Oid.GENERATION_QUALIFIER, GenerationSpecs, DataType.UTF8STRING));
         }
 
         return collection;

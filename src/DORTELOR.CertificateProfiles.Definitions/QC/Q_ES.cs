@@ -10,7 +10,7 @@ namespace DORTELOR.CertificateProfiles.Definitions.QC
         /// CommonName.
         /// </summary>
         public Q_ES(string commonName, Organization organization, CountryName countryName)
-            : this((CommonName) commonName, organization, countryName, null) => CountryName = countryName;
+            : this(commonName, organization, countryName, null) => CountryName = countryName;
 
         public Q_ES(CommonName commonName, Organization organization, CountryName countryName)
             : this(commonName, organization, countryName, null) =>
