@@ -9,24 +9,24 @@ namespace DORTELOR.CertificateProfiles.Definitions.Common;
 /// </summary>
 public class Organization
 {
-    public Organization(OrganizationName organizatinoName)
-        : this(organizatinoName, null!, new(), new()) { }
+    public Organization(OrganizationName organizationName)
+        : this(organizationName, null!, new(), new()) { }
 
-    public Organization(OrganizationName organizatinoName, OrganizationIdentifier organizationIdentifier)
-        : this(organizatinoName, organizationIdentifier, new(), new()) { }
+    public Organization(OrganizationName organizationName, OrganizationIdentifier organizationIdentifier)
+        : this(organizationName, organizationIdentifier, new(), new()) { }
 
-    public Organization(OrganizationName organizatinoName, OrganizationIdentifier organizationIdentifier, List<OrganizationUnitName> organizationUnitName)
-        : this(organizatinoName, organizationIdentifier, organizationUnitName, new()) { }
+    public Organization(OrganizationName organizationName, OrganizationIdentifier organizationIdentifier, List<OrganizationUnitName> organizationUnitNames)
+        : this(organizationName, organizationIdentifier, organizationUnitNames, new()) { }
 
-    public Organization(OrganizationName organizatinoName, OrganizationIdentifier organizationIdentifier, List<Title> jobTitle)
-        : this(organizatinoName, organizationIdentifier, new(), jobTitle) { }
+    public Organization(OrganizationName organizationName, OrganizationIdentifier organizationIdentifier, List<Title> jobTitles)
+        : this(organizationName, organizationIdentifier, new(), jobTitles) { }
 
-    public Organization(OrganizationName organizatinoName,
+    public Organization(OrganizationName organizationName,
         OrganizationIdentifier organizationIdentifier,
-        List<OrganizationUnitName> organizationUnitName,
-        List<Title> jobTitle) 
+        List<OrganizationUnitName> organizationUnitNames,
+        List<Title> jobTitles) 
             => (OrganizationName, OrganizationIdentifier, OrganizationUnitNames, JobTitles) 
-                = (organizatinoName, organizationIdentifier, organizationUnitName, jobTitle);
+                = (organizationName, organizationIdentifier, organizationUnitNames, jobTitles);
 
     public OrganizationName OrganizationName { get; init; }
     public OrganizationIdentifier OrganizationIdentifier { get; init; }

@@ -10,10 +10,10 @@ namespace DORTELOR.CertificateProfiles.Definitions.QC
     public class Q_MA_SK
     {
         private readonly bool _mandatorMustNotBeInSubject;
-        public Q_MA_SK(Mandat.MandataryPersonData mandatoryPerson, Mandat.MandataryPersonEmployerData mandatoryPersonEmployer, Mandat.MandatorData mandator, bool mandatorMustNotBeInSubject)
+        public Q_MA_SK(Mandat.MandataryPersonData mandataryPerson, Mandat.MandataryPersonEmployerData mandataryPersonEmployer, Mandat.MandatorData mandator, bool mandatorMustNotBeInSubject)
         {
-            MandataryPerson = mandatoryPerson;
-            MandataryPersonEmployer = mandatoryPersonEmployer;
+            MandataryPerson = mandataryPerson;
+            MandataryPersonEmployer = mandataryPersonEmployer;
             Mandator = mandator;
             _mandatorMustNotBeInSubject = mandatorMustNotBeInSubject;
 

@@ -7,9 +7,9 @@ namespace DORTELOR.CertificateProfiles.Definitions.X509Names
     {
         public X509Name(){}
 
-        public X509Name(string oID, string data, DataType type)
+        public X509Name(string oid, string data, DataType type)
         {
-            OID = oID;
+            OID = oid;
             Data = data;
             Type = type;
         }

@@ -40,7 +40,7 @@ public class MandataryPersonData
     public SerialNumber IdCardInfo { get; set; }
     /// <summary>
     /// OID: 2.5.4.5
-    /// ID card of the mandatory person - necessary if there are multiple employees with
+    /// ID card of the mandatary person - necessary if there are multiple employees with
     /// the same name
     /// </summary>
     public SerialNumber SecondaryIdCardInfo { get; set; }
