@@ -104,7 +104,7 @@ internal class MinidriverNative
     /// This signature must match the driver's set-property entry point. The property name is
     /// marshalled as a UTF-16 string.
     /// </summary>
-    private delegate uint pfnCardSetProperty(nint card_data, [MarshalAs(UnmanagedType.LPWStr)] string wszProperty, nint pbData, uint cdDataLen, uint dwFlags);
+    private delegate uint pfnCardSetProperty(nint card_data, [MarshalAs(UnmanagedType.LPWStr)] string wszProperty, nint pbData, uint cbDataLen, uint dwFlags);
 
 
     
@@ -142,10 +142,10 @@ internal class MinidriverNative
     /// passed on so the driver works on its own context. Returns the driver status, where 0 means
     /// success.
     /// </summary>
-    internal static uint SetProperty(nint cARD_DATA, string property, nint data, uint dataLen, uint flags)
+    internal static uint SetProperty(nint cardData, string property, nint data, uint dataLen, uint flags)
     {
-        var ptr = Marshal.PtrToStructure<CARD_DATA>(cARD_DATA);
-        var del = Marshal.GetDelegateForFunctionPointer<pfnCardSetProperty>(ptr.pfnCardSetProperty);
-        return del(cARD_DATA, property, data, dataLen, flags);
+        var cardDataCopy = Marshal.PtrToStructure<CARD_DATA>(cardData);
+        var del = Marshal.GetDelegateForFunctionPointer<pfnCardSetProperty>(cardDataCopy.pfnCardSetProperty);
+        return del(cardData, property, data, dataLen, flags);
     }
 }

@@ -32,12 +32,12 @@ public static class MinidriverUtils
             card_data = MinidriverNative.GetCardContext(readerName);
         }
 
-        nint bufInt32 = BoolTrueToHGlobal();
+        nint bufTrueByte = BoolTrueToHGlobal();
 
         // The property value is a single byte set to 1, with a length of 1.
-        uint result = MinidriverNative.SetProperty(card_data, MinidriverNative.CP_EXTENDED_PIN_CACHE_MODE, bufInt32, 1, 0);
+        uint result = MinidriverNative.SetProperty(card_data, MinidriverNative.CP_EXTENDED_PIN_CACHE_MODE, bufTrueByte, 1, 0);
 
-        Marshal.FreeHGlobal(bufInt32);
+        Marshal.FreeHGlobal(bufTrueByte);
 
         return result == 0;
     }
@@ -61,11 +61,11 @@ public static class MinidriverUtils
             card_data = MinidriverNative.GetCardContext(readerName);
         }
 
-        nint bufZeroByte = BoolTrueToHGlobal();
+        nint bufTrueByte = BoolTrueToHGlobal();
 
-        uint result = MinidriverNative.SetProperty(card_data, MinidriverNative.CP_SET_READER_INTEGRATED_PIN_CACHE_ENABLED, bufZeroByte, 1, 0);
+        uint result = MinidriverNative.SetProperty(card_data, MinidriverNative.CP_SET_READER_INTEGRATED_PIN_CACHE_ENABLED, bufTrueByte, 1, 0);
 
-        Marshal.FreeHGlobal(bufZeroByte);
+        Marshal.FreeHGlobal(bufTrueByte);
 
         return result == 0;
     }
@@ -75,10 +75,9 @@ public static class MinidriverUtils
     /// </summary>
     private static nint BoolTrueToHGlobal()
     {
-        byte buf = Convert.ToByte(true);
-        nint bufZeroByte = Marshal.AllocHGlobal(1);
-        Marshal.Copy(new byte[] { buf }, 0, bufZeroByte, 1);
-        return bufZeroByte;
+        nint bufTrueByte = Marshal.AllocHGlobal(1);
+        Marshal.Copy(new byte[] { Convert.ToByte(true) }, 0, bufTrueByte, 1);
+        return bufTrueByte;
     }
 
     public static bool IsMinidriverInstalled()
